@@ -27,7 +27,7 @@ public class ManagerChooseLevel : MonoBehaviour {
 					// not read.
 					if(maxValue!=0)
 					{
-						btnChooseLevel[maxValue-3].transform.GetChild(2).gameObject.SetActive(true);
+						btnChooseLevel[maxValue-2].transform.GetChild(2).gameObject.SetActive(true);
 						break;
 
 					}

@@ -1,0 +1,2 @@
+public class Dragable1 : Dragable {
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Dragable2 : Dragable {
+	public GameObject banTayNext;
+}
