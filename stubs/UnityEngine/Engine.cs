@@ -87,6 +87,7 @@ namespace UnityEngine {
 			touching.Clear ();
 			PlayerPrefs.DeleteAll ();
 			pendingLevel = null;
+			Application.loadedLevelName = "";
 			clock = 0;
 			frameCount = 0;
 			Time.time = Time.deltaTime = 0f;
