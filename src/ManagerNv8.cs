@@ -79,5 +79,7 @@ public class ManagerNv8 : MonoBehaviour
         iTween.MoveTo(groupItem1, iTween.Hash("position", new Vector3(0, -3.16f), "time", 0.5f, "easetype", iTween.EaseType.linear));
         Destroy(btnSkip);
         AudioManager.audioManager.PlaySingle(null);
+        // Destroying this object stops DelayTime, so the talk cannot resume after the skip.
+        Destroy(gameObject);
     }
 }
