@@ -11,9 +11,5 @@ namespace UnityEngine {
 		public static int Range (int min, int max) {
 			return min < max ? generator.Next (min, max) : min;
 		}
-
-		public static float Range (float min, float max) {
-			return min + (float)generator.NextDouble () * (max - min);
-		}
 	}
 }
