@@ -51,42 +51,50 @@ public class ClassroomTests {
 	[Fact]
 	public void TheBinRisesOnATapTakesTheTrashAndTheLastItemBringsTheBroom () {
 		Scene.Start ();
-		GameObject tap = Body ("ThungRac", 0f, -1f);
+		GameObject tap = Body ("ThungRac", 0f, -2f);
 		GameObject prompt = Child (tap);
 		GameObject bin = Body ("Bin", 0f, -5f, "ThungRac");
+		bin.GetComponent<CircleCollider2D> ().radius = 1f;
 		bin.AddComponent<CheckCicle> ();
 		GameObject open = Child (bin, false);
 		tap.AddComponent<ThungRac> ().thungRac = bin;
-		Rac rac = Tool<Rac> ("Rac", 3f, 2f);
-		rac.banTayNext = prompt;
-		rac.effect = Scene.Object ("Effect");
-		rac.audioClip = Scene.Clips (5);
+		Rac[] racs = new Rac[2];
+		for (int i = 0; i < 2; i++) {
+			racs [i] = Tool<Rac> ("Rac", 3f, 2f + i);
+			racs [i].banTayNext = prompt;
+			racs [i].effect = Scene.Object ("Effect");
+			racs [i].audioClip = Scene.Clips (5);
+		}
 
-		Tap (V (0f, -1f));
-		Assert.False (prompt.activeSelf);
-		Engine.Run (0.5f);
-		Assert.Equal (V (0f, 0f), bin.transform.position);
-		Assert.True (open.activeSelf);
-		Scene.Drag (V (3f, 2f), V (0f, 0f));
-		Assert.False (open.activeSelf);
-		Engine.Run (1.5f);
-		Assert.Equal (0f, rac.transform.localScale.x);
-		Assert.True (prompt.activeSelf);
+		// The second time the tap lands where the first piece sank, shrunk to nothing.
+		foreach (Rac rac in racs) {
+			Tap (V (0f, -2f));
+			Assert.False (prompt.activeSelf);
+			Engine.Run (0.5f);
+			Assert.Equal (V (0f, -1f), bin.transform.position);
+			Assert.True (open.activeSelf);
+			Scene.Drag (rac.transform.position, V (0f, -1f));
+			Assert.False (open.activeSelf);
+			Engine.Run (1.5f);
+			Assert.Equal (V (0f, -2.2f), rac.transform.position);
+			Assert.Equal (0f, rac.transform.localScale.x);
+			Assert.True (prompt.activeSelf);
+		}
 
-		Tap (V (0f, -1f));
+		Tap (V (0f, -2f));
 		Engine.Run (0.5f);
 		Rac9 first = Tool<Rac9> ("Rac9", 3f, 2f), last = Tool<Rac9> ("Rac9", 3f, 3f);
 		first.banTayNext = Scene.Object ("Next", active: false);
-		first.effect = last.effect = rac.effect;
+		first.effect = last.effect = racs [0].effect;
 		first.audioClip = last.audioClip = Scene.Clips (4);
 		last.indexRac = 7;
 		last.choi = Body ("Choi", 8f, 0.4f);
-		Scene.Drag (V (3f, 2f), V (0f, 0f));
+		Scene.Drag (V (3f, 2f), V (0f, -1f));
 		Assert.False (first.GetComponent<Dragable2> ().banTayNext.activeSelf);
 		Engine.Run (1f);
 		Assert.False (first.gameObject.activeSelf);
 		Assert.True (first.banTayNext.activeSelf);
-		Scene.Drag (V (3f, 3f), V (0f, 0f));
+		Scene.Drag (V (3f, 3f), V (0f, -1f));
 		Engine.Run (1.5f);
 		Assert.Equal (V (-5f, 0.4f), bin.transform.position);
 		Assert.Equal (V (1.6f, 0.4f), last.choi.transform.position);

@@ -232,6 +232,12 @@ namespace UnityEngine {
 			return new Vector3 (a.x - b.x, a.y - b.y).magnitude;
 		}
 
+		// As in Unity, a circle grows and shrinks with its object: its radius times the larger of |scale.x| and |scale.y|.
+		static float Reach (CircleCollider2D collider) {
+			Vector3 scale = collider.transform.localScale;
+			return collider.radius * Math.Max (Math.Abs (scale.x), Math.Abs (scale.y));
+		}
+
 		// Sends OnTriggerEnter2D to both objects of each pair that begins to overlap; a pair that parts can meet again.
 		static void MeetColliders () {
 			List<CircleCollider2D> live = LiveColliders ();
@@ -239,7 +245,7 @@ namespace UnityEngine {
 			for (int i = 0; i < live.Count; i++) {
 				for (int j = i + 1; j < live.Count; j++) {
 					CircleCollider2D a = live [i], b = live [j];
-					if (a.gameObject != b.gameObject && Distance (a.transform.position, b.transform.position) < a.radius + b.radius) {
+					if (a.gameObject != b.gameObject && Distance (a.transform.position, b.transform.position) < Reach (a) + Reach (b)) {
 						now.Add ((a, b));
 					}
 				}
@@ -262,7 +268,7 @@ namespace UnityEngine {
 				pointerTarget = null;
 				foreach (CircleCollider2D collider in LiveColliders ()) {
 					Vector3 at = collider.transform.position;
-					if (Distance (at, point) <= collider.radius && (pointerTarget is null || at.z <= pointerTarget.transform.position.z)) {
+					if (Distance (at, point) < Reach (collider) && (pointerTarget is null || at.z <= pointerTarget.transform.position.z)) {
 						pointerTarget = collider.gameObject;
 					}
 				}
