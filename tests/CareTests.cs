@@ -254,7 +254,17 @@ public class CareTests {
 		Assert.True (bat.banTayChiThia.activeSelf);
 		Assert.True (Alpha (bat.nuocTrongBat) >= 1f);
 
-		Scene.Drag (spoon.transform.position, new Vector3 (-0.2f, -0.8f));
+		// Drags the spoon a step a frame from its start to the bowl's edge and lets go there.
+		Vector3 start = spoon.transform.position, home = bowl.transform.position;
+		Vector3 edge = home + (start - home) * (0.9f / (start - home).magnitude);
+		Engine.Press (start);
+		for (int i = 0; i <= 10; i++) {
+			Engine.Move (start + (edge - start) * (i / 10f));
+			Engine.Frame ();
+		}
+		Engine.Release ();
+		Engine.Frame ();
+		Assert.Equal (start, spoon.transform.position);
 		Assert.Contains ("Quay", bowl.GetComponent<Animator> ().triggers);
 		Assert.Equal (bat.audioClip3, audio.loopSource.clip);
 		Assert.True (audio.loopSource.loop);
@@ -270,6 +280,11 @@ public class CareTests {
 		Assert.True (bat.hoa [2].GetComponent<SpriteRenderer> ().enabled);
 		Assert.True (bat.panel == null);
 		Assert.True (ManagerClickUI1.check);
+		Engine.Run (6f);
+		// One stir: BatVang sets each trigger once for each of the three flowers.
+		Assert.Equal (3, bowl.GetComponent<Animator> ().triggers.FindAll (t => t == "Quay").Count);
+		Assert.Equal (3, bowl.GetComponent<Animator> ().triggers.FindAll (t => t == "KhongQuay").Count);
+		Assert.Equal (new Vector3 (-0.66f, -1.26f), bowl.transform.position);
 
 		foreach (GameObject hoa in bat.hoa) {
 			Scene.Drag (hoa.transform.position, bowl.transform.position);
