@@ -39,9 +39,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				toc = tocClick;
 				listToc[i].SetActive(true);
-				// The field is replaced by the clone, so later clicks copy the last spawned effect
-				// rather than the prefab.
-				effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				Destroy(k1, 3);
 			}
 			else 
 			{
@@ -58,7 +57,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				mat = matClick;
 				listMat[i].SetActive(true);
-				effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				Destroy(k1, 3);
 			}
 			else 
 			{
@@ -75,7 +75,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				longMi = longMiClick;
 				listLongMi[i].SetActive(true);
-				effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				Destroy(k1, 3);
 			}
 			else 
 			{
@@ -92,7 +93,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				vienMat = vienMatClick;
 				listVienMat[i].SetActive(true);
-				effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				Destroy(k1, 3);
 			}
 			else 
 			{
@@ -109,7 +111,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				maHong = maHongClick;
 				listMaHong[i].SetActive(true);
-				effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				Destroy(k1, 3);
 			}
 			else 
 			{
@@ -126,7 +129,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				son = sonClick;
 				listSon[i].SetActive(true);
-				effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				Destroy(k1, 3);
 			}
 			else 
 			{
@@ -146,7 +150,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				longMay = id;
 				listLongMay[i].SetActive(true);
-				effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				Destroy(k1, 3);
 			}
 			else 
 			{
@@ -163,7 +168,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				bongTai = id;
 				listBongTai[i].SetActive(true);
-				effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				Destroy(k1, 3);
 			}
 			else 
 			{

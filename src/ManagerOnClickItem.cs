@@ -32,9 +32,8 @@ public class ManagerOnClickItem : MonoBehaviour {
             {
                 listMong[i].SetActive(true);
                 listStyleMong[i].SetActive(true);
-                // The effect field is replaced by its clone, so each click copies the previous
-                // clone rather than the prefab.
-                effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                Destroy(k1, 3);
             }
             else
             {
@@ -56,7 +55,8 @@ public class ManagerOnClickItem : MonoBehaviour {
                 mauMongDai[i].SetActive(true);
                 mauMongVua[i].SetActive(true);
                 mauMongNgan[i].SetActive(true);
-                effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                Destroy(k1, 3);
             }
             else
             {
@@ -79,7 +79,8 @@ public class ManagerOnClickItem : MonoBehaviour {
                 styleMongDai[i].SetActive(true);
                 styleMongVua[i].SetActive(true);
                 styleMongNgan[i].SetActive(true);
-                effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                Destroy(k1, 3);
             }
             else
             {
@@ -96,7 +97,8 @@ public class ManagerOnClickItem : MonoBehaviour {
         for (int i = 0; i < listHinhSam.Length; i++) {
             if (id == i) {
                 listHinhSam[i].SetActive(true);
-                effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                Destroy(k1, 3);
             }
             else {
                 listHinhSam[i].SetActive(false);

@@ -181,6 +181,11 @@ public class CareTests {
 		item.OnClickChangeMong (1);
 		Assert.False (item.listMong [0].activeSelf || item.listStyleMong [0].activeSelf);
 		Assert.True (item.listMong [1].activeSelf && item.listStyleMong [1].activeSelf);
+		// Each click's sparkle is a copy of the prefab, gone after 3 seconds.
+		Assert.Same (effect, item.effect);
+		Assert.Same (effect, button.effect);
+		Engine.Run (3.1f);
+		Assert.True (GameObject.Find ("Effect(Clone)") == null);
 		ui.ChangeUIButton (1);
 		Assert.False (ui.listUI [0].activeSelf);
 		Assert.True (ui.listUI [1].activeSelf);
