@@ -21,7 +21,7 @@ public class ThungRacMove : MonoBehaviour {
 	}
 
     /// <summary>
-    /// The first click opens the lid by rotating child 1 to 90°. Every later click closes the lid
+    /// The first click opens the lid by rotating child 1 to 90°. The second click closes the lid
     /// and carries the bin away.
     /// </summary>
     void OnMouseDown()
@@ -41,8 +41,8 @@ public class ThungRacMove : MonoBehaviour {
         else
         {
             AudioManager.audioManager.PlaySingle(audioClip);
-            // check is never set back to true, so every click after the first restarts DelayTime
-            // and repeats the exit.
+            // The collider is turned off so the exit runs once.
+            transform.GetComponent<CircleCollider2D>().enabled = false;
             StartCoroutine(DelayTime());
         }
     }
@@ -56,8 +56,7 @@ public class ThungRacMove : MonoBehaviour {
         iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(6f, transform.position.y + 1f), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
         AudioManager.audioManager.PlaySingle(audioClip1);
         yield return new WaitForSeconds(0.5f);
-        // ui is destroyed only after the bin has left, so a second run of DelayTime would destroy
-        // an already destroyed object.
+        // ui is destroyed only after the bin has left.
         Destroy(ui);
         iTween.MoveTo(ghe, iTween.Hash("position", new Vector3(0f, ghe.transform.position.y), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBack));
         yield return new WaitForSeconds(0.5f);
