@@ -86,16 +86,18 @@ public class BatVang : MonoBehaviour
 
         if (col.gameObject.tag == "Thia")
         {
-            // Everything except the last two lines runs once per flower, so with three flowers
-            // DelayTime2 starts three times and the loop sound and trigger repeat.
+            // The stir starts once, on the first flower; every flower goes back and hides.
             for (int i = 0; i < list.Count; i++)
             {
-                col.gameObject.GetComponent<SpriteRenderer>().enabled = false;
-                col.gameObject.GetComponent<Thia>().check2 = false;
-                transform.GetComponent<Animator>().enabled = true;
-                transform.GetComponent<Animator>().SetTrigger("Quay");
-                AudioManager.audioManager.PlaySingleLoop(audioClip3);
-                StartCoroutine(DelayTime2(col));
+                if (i == 0)
+                {
+                    col.gameObject.GetComponent<SpriteRenderer>().enabled = false;
+                    col.gameObject.GetComponent<Thia>().check2 = false;
+                    transform.GetComponent<Animator>().enabled = true;
+                    transform.GetComponent<Animator>().SetTrigger("Quay");
+                    AudioManager.audioManager.PlaySingleLoop(audioClip3);
+                    StartCoroutine(DelayTime2(col));
+                }
                 list[i].GetComponent<Dragable3>().MoveStart();
                 list[i].GetComponent<SpriteRenderer>().enabled = false;
             }

@@ -286,9 +286,9 @@ public class CareTests {
 		Assert.True (bat.panel == null);
 		Assert.True (ManagerClickUI1.check);
 		Engine.Run (6f);
-		// One stir: BatVang sets each trigger once for each of the three flowers.
-		Assert.Equal (3, bowl.GetComponent<Animator> ().triggers.FindAll (t => t == "Quay").Count);
-		Assert.Equal (3, bowl.GetComponent<Animator> ().triggers.FindAll (t => t == "KhongQuay").Count);
+		// One stir: each trigger is set once.
+		Assert.Equal (1, bowl.GetComponent<Animator> ().triggers.FindAll (t => t == "Quay").Count);
+		Assert.Equal (1, bowl.GetComponent<Animator> ().triggers.FindAll (t => t == "KhongQuay").Count);
 		Assert.Equal (new Vector3 (-0.66f, -1.26f), bowl.transform.position);
 
 		foreach (GameObject hoa in bat.hoa) {
