@@ -51,7 +51,7 @@ public class BanTay : MonoBehaviour {
 
     IEnumerator DelayTime() {
         // The effect field is replaced by the spawned clone.
-        effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+        effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
         yield return new WaitForSeconds(0.5f);
         // The first item group slides off to the right, then the second slides in, each 0.5 s
         // apart.

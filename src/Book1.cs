@@ -29,7 +29,7 @@ public class Book1 : MonoBehaviour {
 
 	IEnumerator DelayTime()
 	{
-		effect = Instantiate (effect, new Vector3 (0, 0), Quaternion.identity) as GameObject;
+		effect = Instantiate (effect, new Vector3 (0, 0), Quaternion.identity);
 		
 		// Clearing check2 stops Dragable2 from moving the book while it tweens away.
 		transform.GetComponent<Dragable2> ().check2 = false;

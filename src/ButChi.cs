@@ -33,7 +33,7 @@ public class ButChi : MonoBehaviour {
     IEnumerator DelayTime() {
         // The prefab field is overwritten with its own clone, so a second trigger would
         // instantiate from that clone rather than the prefab.
-        effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+        effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
         capSach.GetComponent<Animator>().SetTrigger("CapSachMo");
         // Turning off check2 on Dragable2 keeps the item from being dragged while it animates into
         // the bag.

@@ -31,7 +31,7 @@ public class Choi : MonoBehaviour {
 				transform.gameObject.SetActive (false);
 				// Hiding the stain's child turns off its collider through VetNuoc.
 				col.gameObject.transform.GetChild (0).gameObject.SetActive (false);
-				GameObject peffect = (GameObject)Instantiate (effect, transform.position, Quaternion.identity);
+				GameObject peffect = Instantiate (effect, transform.position, Quaternion.identity);
 				Destroy (peffect, 3);
 				iTween.MoveTo (reLau, iTween.Hash ("position", new Vector3 (-2.13f, 0.84f), "time", 0.5f, "easetype", iTween.EaseType.linear));
 			}

@@ -45,7 +45,7 @@ public class ClickBinhXit : MonoBehaviour
       
         banTayChiReLau.SetActive(true);
        
-        effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+        effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
     }
 
 }

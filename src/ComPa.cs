@@ -33,7 +33,7 @@ public class ComPa : MonoBehaviour {
     IEnumerator DelayTime() {
         // The effect field is replaced by the clone, so later triggers copy the clone, not the
         // original prefab.
-        effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+        effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
         transform.GetComponent<Dragable2>().check2 = false;
         iTween.RotateTo(gameObject, iTween.Hash("rotation", new Vector3(0f, 0f, 180f), "time", 0.5f, "easetype", iTween.EaseType.linear));
         iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.linear));

@@ -31,7 +31,7 @@ public class Eke : MonoBehaviour {
 
     IEnumerator DelayTime() {
         // This overwrites the effect prefab reference with the spawned instance.
-        effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+        effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
         // check2 is cleared first so the player cannot drag the item during the 0.5 s tween.
         transform.GetComponent<Dragable2>().check2 = false;
         iTween.RotateTo(gameObject, iTween.Hash("rotation", new Vector3(0f, 0f, 180f), "time", 0.5f, "easetype", iTween.EaseType.linear));

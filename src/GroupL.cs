@@ -33,7 +33,7 @@ public class GroupL : MonoBehaviour {
     }
 
     IEnumerator DelayTime() {
-        effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+        effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
         transform.GetComponent<Dragable2>().check2 = false;
         iTween.RotateTo(gameObject, iTween.Hash("rotation", new Vector3(0f, 0f, 180f), "time", 0.5f, "easetype", iTween.EaseType.linear));
         iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.linear));
@@ -49,7 +49,7 @@ public class GroupL : MonoBehaviour {
         buttonNext.SetActive(false);
         // The finish effect spawns at the camera position, so it is centred on the view wherever
         // the camera sits.
-        effectFinish = Instantiate(effectFinish, Camera.main.transform.position, Quaternion.identity) as GameObject;
+        effectFinish = Instantiate(effectFinish, Camera.main.transform.position, Quaternion.identity);
         yield return new WaitForSeconds(1f);
         panel.SetActive(true);
         // The plain audioClip is the finishing line, played once the panel is showing.

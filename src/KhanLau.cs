@@ -40,7 +40,7 @@ public class KhanLau : MonoBehaviour
             // below zero, so this branch never runs.
             if (this.color.a<0)
             {
-                effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+                effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
                
                 dragable1.check2 = false;
                 

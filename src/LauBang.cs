@@ -36,7 +36,7 @@ public class LauBang : MonoBehaviour {
 				transform.GetComponent<Dragable2>().check2 = false;
 				transform.GetComponent<SpriteRenderer> ().enabled = false;
 				col.gameObject.transform.GetChild (0).gameObject.SetActive (false);
-				GameObject peffect = (GameObject)Instantiate (effect, transform.position, Quaternion.identity);
+				GameObject peffect = Instantiate (effect, transform.position, Quaternion.identity);
 				Destroy (peffect, 3);
 				banTayChiBan.SetActive(true);
 			}

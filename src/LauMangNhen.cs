@@ -38,7 +38,7 @@ public class LauMangNhen : MonoBehaviour {
                 col.gameObject.GetComponent<Rigidbody2D>().isKinematic = false;
                 dem1 ++;
                 col.gameObject.transform.GetChild(0).gameObject.SetActive(false);
-                GameObject nhenClone = Instantiate(effect, col.gameObject.transform.position, Quaternion.identity) as GameObject;
+                GameObject nhenClone = Instantiate(effect, col.gameObject.transform.position, Quaternion.identity);
                 Destroy(nhenClone, 5f);
                 // banTayNext is indexed by dem1 from 1 to 3, so it needs at least four entries,
                 // and index 0 is never used here.

@@ -35,7 +35,7 @@ public class LauVetBan : MonoBehaviour {
                 Destroy(col.gameObject);
                 banTayNext.SetActive(true);
                 // The drop effect spawns at the world origin, not at the stain.
-                GameObject giot = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                GameObject giot = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
                 Destroy(giot, 5f);
             }
         }

@@ -33,7 +33,7 @@ public class LauVetBan2 : MonoBehaviour {
                 Destroy(col.gameObject);
                 // col.gameObject is still usable here because Destroy takes effect at the end of
                 // the frame.
-                GameObject giot = Instantiate(effect, col.gameObject.transform.position, Quaternion.identity) as GameObject;
+                GameObject giot = Instantiate(effect, col.gameObject.transform.position, Quaternion.identity);
                 Destroy(giot, 5f);
                 dem++;
                 // dem counts cleared stains: after the first, hand 1 appears; after the second,

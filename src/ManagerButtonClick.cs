@@ -39,7 +39,7 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				toc = tocClick;
 				listToc[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
 				Destroy(k1, 3);
 			}
 			else 
@@ -57,7 +57,7 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				mat = matClick;
 				listMat[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
 				Destroy(k1, 3);
 			}
 			else 
@@ -75,7 +75,7 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				longMi = longMiClick;
 				listLongMi[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
 				Destroy(k1, 3);
 			}
 			else 
@@ -93,7 +93,7 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				vienMat = vienMatClick;
 				listVienMat[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
 				Destroy(k1, 3);
 			}
 			else 
@@ -111,7 +111,7 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				maHong = maHongClick;
 				listMaHong[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
 				Destroy(k1, 3);
 			}
 			else 
@@ -129,7 +129,7 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				son = sonClick;
 				listSon[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
 				Destroy(k1, 3);
 			}
 			else 
@@ -150,7 +150,7 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				longMay = id;
 				listLongMay[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
 				Destroy(k1, 3);
 			}
 			else 
@@ -168,7 +168,7 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				bongTai = id;
 				listBongTai[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
 				Destroy(k1, 3);
 			}
 			else 

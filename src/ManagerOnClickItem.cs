@@ -32,7 +32,7 @@ public class ManagerOnClickItem : MonoBehaviour {
             {
                 listMong[i].SetActive(true);
                 listStyleMong[i].SetActive(true);
-                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
                 Destroy(k1, 3);
             }
             else
@@ -55,7 +55,7 @@ public class ManagerOnClickItem : MonoBehaviour {
                 mauMongDai[i].SetActive(true);
                 mauMongVua[i].SetActive(true);
                 mauMongNgan[i].SetActive(true);
-                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
                 Destroy(k1, 3);
             }
             else
@@ -79,7 +79,7 @@ public class ManagerOnClickItem : MonoBehaviour {
                 styleMongDai[i].SetActive(true);
                 styleMongVua[i].SetActive(true);
                 styleMongNgan[i].SetActive(true);
-                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
                 Destroy(k1, 3);
             }
             else
@@ -97,7 +97,7 @@ public class ManagerOnClickItem : MonoBehaviour {
         for (int i = 0; i < listHinhSam.Length; i++) {
             if (id == i) {
                 listHinhSam[i].SetActive(true);
-                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
                 Destroy(k1, 3);
             }
             else {

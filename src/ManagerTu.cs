@@ -37,7 +37,7 @@ public class ManagerTu : MonoBehaviour
                     mauTu[i].SetActive(false);
                     mauTu[i+1].SetActive(true);
                     // The sparkle is spawned at the world origin and removed after 3 seconds.
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
                     Destroy(k1, 3);
                     break;
               }    
@@ -45,7 +45,7 @@ public class ManagerTu : MonoBehaviour
               {
                     mauTu[i].SetActive(false);
                     mauTu[0].SetActive(true);
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
                     Destroy(k1, 3);
               } 
 
@@ -68,7 +68,7 @@ public class ManagerTu : MonoBehaviour
 
                     canhCua[i].SetActive(false);
                     canhCua[i + 1].SetActive(true);
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
                     Destroy(k1, 3);
                     break;
 
@@ -77,7 +77,7 @@ public class ManagerTu : MonoBehaviour
                 {
                     canhCua[i].SetActive(false);
                     canhCua[0].SetActive(true);
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
                     Destroy(k1, 3);
                 }
 
@@ -99,7 +99,7 @@ public class ManagerTu : MonoBehaviour
                     
                     trangTri[i].SetActive(false);
                     trangTri[i + 1].SetActive(true);
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
                     Destroy(k1, 3);
                     break;
 
@@ -108,7 +108,7 @@ public class ManagerTu : MonoBehaviour
                 {
                     trangTri[i].SetActive(false);
                     trangTri[0].SetActive(true);
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
                     Destroy(k1, 3);
                 }
             }

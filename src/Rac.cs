@@ -43,7 +43,7 @@ public class Rac : MonoBehaviour {
         yield return new WaitForSeconds(1f);
         // The effect is placed at the item's position after the tweens end, which is inside the
         // bin.
-        GameObject effectClone = Instantiate(effect, transform.position, Quaternion.identity) as GameObject;
+        GameObject effectClone = Instantiate(effect, transform.position, Quaternion.identity);
         Destroy(effectClone, 5f);
         banTayNext.SetActive(true);
     }

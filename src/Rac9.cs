@@ -65,7 +65,7 @@ public class Rac9 : MonoBehaviour {
 		iTween.RotateTo (gameObject, iTween.Hash ("rotation", new Vector3 (0f, 0f, 270f), "time", 0.5f, "easetype", iTween.EaseType.linear));
 		// The 0.5 s waits match the 0.5 s tweens, so each stage ends before the next starts.
 		yield return new WaitForSeconds (0.5f);
-		GameObject peffect = (GameObject)Instantiate (effect, transform.position, Quaternion.identity);
+		GameObject peffect = Instantiate (effect, transform.position, Quaternion.identity);
 		Destroy (peffect, 3);
 		iTween.MoveTo (gameObject, iTween.Hash ("position", new Vector3 (-1.92f, 0f), "time", 0.5f, "easetype", iTween.EaseType.linear));
 		iTween.ScaleTo (gameObject, iTween.Hash ("scale", new Vector3 (0f, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.linear));
@@ -83,7 +83,7 @@ public class Rac9 : MonoBehaviour {
 		iTween.MoveTo (gameObject, iTween.Hash ("position", new Vector3 (-1.92f, 1.14f), "time", 0.5f, "easetype", iTween.EaseType.linear));
 		iTween.RotateTo (gameObject, iTween.Hash ("rotation", new Vector3 (0f, 0f, 270f), "time", 0.5f, "easetype", iTween.EaseType.linear));
 		yield return new WaitForSeconds (0.5f);
-		GameObject peffect = (GameObject)Instantiate (effect, transform.position, Quaternion.identity);
+		GameObject peffect = Instantiate (effect, transform.position, Quaternion.identity);
 		Destroy (peffect, 3);
 		iTween.MoveTo (gameObject, iTween.Hash ("position", new Vector3 (-1.92f, 0f), "time", 0.5f, "easetype", iTween.EaseType.linear));
 		iTween.ScaleTo (gameObject, iTween.Hash ("scale", new Vector3 (0f, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.linear));

@@ -48,7 +48,7 @@ public class VoiHSLv2 : MonoBehaviour {
 
                 // The field is overwritten with the spawned clone, so the next spawn copies that
                 // clone.
-                effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+                effect = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
 
                 // Clearing check2 on Dragable here is what ends the step once alpha reaches zero.
                 transform.GetComponent<Dragable>().check2 = false;

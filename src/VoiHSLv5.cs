@@ -30,7 +30,7 @@ public class VoiHSLv5 : MonoBehaviour {
                 dragable1.check2 = false;
                 banTayChiKhan.SetActive(true);
                 // The effect field is overwritten with its own clone.
-                effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity) as GameObject;
+                effect = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
             }
         }
     }

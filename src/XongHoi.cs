@@ -40,6 +40,6 @@ public class XongHoi : MonoBehaviour {
 
 		banTayChiLayMun.SetActive (true);
 		
-		effect = Instantiate (effect, new Vector3 (0, 0), Quaternion.identity) as GameObject;
+		effect = Instantiate (effect, new Vector3 (0, 0), Quaternion.identity);
 	}
 }
