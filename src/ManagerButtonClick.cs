@@ -39,8 +39,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				toc = tocClick;
 				listToc[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
-				Destroy(k1, 3);
+				GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
+				Destroy(effectClone, 3);
 			}
 			else 
 			{
@@ -57,8 +57,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				mat = matClick;
 				listMat[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
-				Destroy(k1, 3);
+				GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
+				Destroy(effectClone, 3);
 			}
 			else 
 			{
@@ -75,8 +75,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				longMi = longMiClick;
 				listLongMi[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
-				Destroy(k1, 3);
+				GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
+				Destroy(effectClone, 3);
 			}
 			else 
 			{
@@ -93,8 +93,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				vienMat = vienMatClick;
 				listVienMat[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
-				Destroy(k1, 3);
+				GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
+				Destroy(effectClone, 3);
 			}
 			else 
 			{
@@ -111,8 +111,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				maHong = maHongClick;
 				listMaHong[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
-				Destroy(k1, 3);
+				GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
+				Destroy(effectClone, 3);
 			}
 			else 
 			{
@@ -129,8 +129,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				son = sonClick;
 				listSon[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
-				Destroy(k1, 3);
+				GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
+				Destroy(effectClone, 3);
 			}
 			else 
 			{
@@ -150,8 +150,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				longMay = id;
 				listLongMay[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
-				Destroy(k1, 3);
+				GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
+				Destroy(effectClone, 3);
 			}
 			else 
 			{
@@ -168,8 +168,8 @@ public class ManagerButtonClick : MonoBehaviour {
 			{
 				bongTai = id;
 				listBongTai[i].SetActive(true);
-				GameObject k1 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
-				Destroy(k1, 3);
+				GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity);
+				Destroy(effectClone, 3);
 			}
 			else 
 			{

@@ -37,16 +37,16 @@ public class ManagerTu : MonoBehaviour
                     mauTu[i].SetActive(false);
                     mauTu[i+1].SetActive(true);
                     // The sparkle is spawned at the world origin and removed after 3 seconds.
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
-                    Destroy(k1, 3);
+                    GameObject effectClone = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
+                    Destroy(effectClone, 3);
                     break;
               }    
               else
               {
                     mauTu[i].SetActive(false);
                     mauTu[0].SetActive(true);
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
-                    Destroy(k1, 3);
+                    GameObject effectClone = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
+                    Destroy(effectClone, 3);
               } 
 
             }
@@ -68,8 +68,8 @@ public class ManagerTu : MonoBehaviour
 
                     canhCua[i].SetActive(false);
                     canhCua[i + 1].SetActive(true);
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
-                    Destroy(k1, 3);
+                    GameObject effectClone = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
+                    Destroy(effectClone, 3);
                     break;
 
                 }
@@ -77,8 +77,8 @@ public class ManagerTu : MonoBehaviour
                 {
                     canhCua[i].SetActive(false);
                     canhCua[0].SetActive(true);
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
-                    Destroy(k1, 3);
+                    GameObject effectClone = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
+                    Destroy(effectClone, 3);
                 }
 
             }
@@ -99,8 +99,8 @@ public class ManagerTu : MonoBehaviour
                     
                     trangTri[i].SetActive(false);
                     trangTri[i + 1].SetActive(true);
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
-                    Destroy(k1, 3);
+                    GameObject effectClone = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
+                    Destroy(effectClone, 3);
                     break;
 
                 }
@@ -108,8 +108,8 @@ public class ManagerTu : MonoBehaviour
                 {
                     trangTri[i].SetActive(false);
                     trangTri[0].SetActive(true);
-                    GameObject k1 = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
-                    Destroy(k1, 3);
+                    GameObject effectClone = Instantiate(effect, new Vector3(0, 0, 0), Quaternion.identity);
+                    Destroy(effectClone, 3);
                 }
             }
 
