@@ -32,8 +32,8 @@ public class ManagerOnClickItem : MonoBehaviour {
             {
                 listMong[i].SetActive(true);
                 listStyleMong[i].SetActive(true);
-                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
-                Destroy(k1, 3);
+                GameObject effectClone = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
+                Destroy(effectClone, 3);
             }
             else
             {
@@ -55,8 +55,8 @@ public class ManagerOnClickItem : MonoBehaviour {
                 mauMongDai[i].SetActive(true);
                 mauMongVua[i].SetActive(true);
                 mauMongNgan[i].SetActive(true);
-                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
-                Destroy(k1, 3);
+                GameObject effectClone = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
+                Destroy(effectClone, 3);
             }
             else
             {
@@ -68,19 +68,18 @@ public class ManagerOnClickItem : MonoBehaviour {
     }
 
     // Hàm onClick Style móng
-    public void OnClickChangStyleMong(int idMau)
+    public void OnClickChangStyleMong(int idStyle)
     {
-        // The same alignment applies to the style arrays; the parameter name idMau is reused here
-        // for the style index.
+        // The same alignment applies to the style arrays.
         for (int i = 0; i < styleMongDai.Length; i++)
         {
-            if (idMau == i)
+            if (idStyle == i)
             {
                 styleMongDai[i].SetActive(true);
                 styleMongVua[i].SetActive(true);
                 styleMongNgan[i].SetActive(true);
-                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
-                Destroy(k1, 3);
+                GameObject effectClone = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
+                Destroy(effectClone, 3);
             }
             else
             {
@@ -97,8 +96,8 @@ public class ManagerOnClickItem : MonoBehaviour {
         for (int i = 0; i < listHinhSam.Length; i++) {
             if (id == i) {
                 listHinhSam[i].SetActive(true);
-                GameObject k1 = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
-                Destroy(k1, 3);
+                GameObject effectClone = Instantiate(effect, new Vector3(0f, 0f), Quaternion.identity);
+                Destroy(effectClone, 3);
             }
             else {
                 listHinhSam[i].SetActive(false);
