@@ -32,12 +32,12 @@ public class BatVang : MonoBehaviour
     {
         if (check == true)
         {
-            Color a = nuocTrongBat.GetComponent<SpriteRenderer>().color;
+            Color color = nuocTrongBat.GetComponent<SpriteRenderer>().color;
             // Fades in by 0.01 alpha per frame, so a full fill from 0 takes about 100 frames and
             // scales with frame rate.
-            a.a += 0.01f;
-            nuocTrongBat.GetComponent<SpriteRenderer>().color = a;
-            if (a.a >= 1)
+            color.a += 0.01f;
+            nuocTrongBat.GetComponent<SpriteRenderer>().color = color;
+            if (color.a >= 1)
             {
                 // Cleared before starting the coroutine so the follow-up runs once, not on every
                 // later frame.
@@ -48,11 +48,11 @@ public class BatVang : MonoBehaviour
 
         if (check1 == true)
         {
-            Color a = nuocTrongBat.GetComponent<SpriteRenderer>().color;
-            a.a -= 0.01f;
-            nuocTrongBat.GetComponent<SpriteRenderer>().color = a;
+            Color color = nuocTrongBat.GetComponent<SpriteRenderer>().color;
+            color.a -= 0.01f;
+            nuocTrongBat.GetComponent<SpriteRenderer>().color = color;
             // Fade-out mirrors the fill; reaching zero alpha hands off to the reset sequence.
-            if (a.a <= 0)
+            if (color.a <= 0)
             {
                 check1 = false;
                 StartCoroutine(DelayTime3());
