@@ -77,11 +77,9 @@ public class DialogQuit : MonoBehaviour {
 			img2.SetActive(true);
 			
 			
-			AppInAppAdsZoneB ads1 = (AppInAppAdsZoneB) img1.GetComponent(typeof(AppInAppAdsZoneB));
-			ads1.ShowAds();
+			img1.GetComponent<AppInAppAdsZoneB>().ShowAds();
 			
-			AppInAppAdsZoneB ads2 = (AppInAppAdsZoneB) img2.GetComponent(typeof(AppInAppAdsZoneB));
-			ads2.ShowAds();
+			img2.GetComponent<AppInAppAdsZoneB>().ShowAds();
 		} else {
 			rateButt.SetActive(false);
 			
@@ -98,13 +96,11 @@ public class DialogQuit : MonoBehaviour {
 			
 			// Ads are told to stop only while their image is still active, before both are hidden.
 			if(img1.activeSelf) {
-				AppInAppAdsZoneB ads1 = (AppInAppAdsZoneB) img1.GetComponent(typeof(AppInAppAdsZoneB));
-				ads1.disableShit();
+				img1.GetComponent<AppInAppAdsZoneB>().disableShit();
 			}
 			
 			if(img2.activeSelf) {
-				AppInAppAdsZoneB ads2 = (AppInAppAdsZoneB) img2.GetComponent(typeof(AppInAppAdsZoneB));
-				ads2.disableShit();
+				img2.GetComponent<AppInAppAdsZoneB>().disableShit();
 			}
 			
 			img1.SetActive(false);

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine.GameObject): not the engine itself, only what the game's scripts call.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -53,10 +52,6 @@ namespace UnityEngine {
 				}
 			}
 			return default (T);
-		}
-
-		public Component GetComponent (Type type) {
-			return components.Find (type.IsInstanceOfType);
 		}
 
 		public T GetComponentInParent<T> () {
