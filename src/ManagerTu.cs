@@ -6,7 +6,6 @@ public class ManagerTu : MonoBehaviour
     public GameObject[] canhCua;
     public GameObject[] trangTri;
     public GameObject effect;
-    int index;
     // Start is called before the first frame update
     void Start()
     {
