@@ -37,8 +37,7 @@ public class BanTay : MonoBehaviour {
             color1.a -= 0.1f;
             giotNuoc.GetComponent<SpriteRenderer>().color = color1;
 
-            // Uses <=, so exactly ten touches from alpha 1 finish the task, although float drift
-            // may require eleven.
+            // Ten touches from alpha 1 finish the task.
             if (color.a<=0f)
             {
                 // Every touch after the threshold would start DelayTime again, so dragging is

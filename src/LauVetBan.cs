@@ -18,8 +18,8 @@ public class LauVetBan : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Each touch lowers the stain's alpha by 0.1. Starting from 1, about eleven touches push it
-    /// below zero, because the check is strict.
+    /// Each touch lowers the stain's alpha by 0.1. Starting from 1, ten touches push it just
+    /// below zero.
     /// </summary>
     void OnTriggerEnter2D(Collider2D col) {
         if (col.gameObject.tag == "VetBan") {
